@@ -50,10 +50,10 @@ namespace LookeenUpdater
                 Log("Start copy..");
                 string dir = new FileInfo(Application.ExecutablePath).DirectoryName;
                 // Overwrite is allowed so a copy left from an earlier run is replaced.
-                File.Copy(Application.ExecutablePath, dir+"\\"+ f, true);
+                File.Copy(Application.ExecutablePath, Path.Combine(dir, f), true);
                 // No wait, so the original can exit at once and release its own file while the
                 // copy runs.
-                Start(dir+"\\"+ f, "",false);
+                Start(Path.Combine(dir, f), "",false);
                 Log("Exit original application..");
                 Application.Exit();
             }
