@@ -37,24 +37,22 @@ namespace LookeenIndexerService
 
         public static void WriteLog(string text)
         {
-            System.IO.StreamWriter sw = null;
             try
             {
                 // Relative path: the log lands in the current working directory and is appended
                 // to, never truncated.
-                sw = System.IO.File.AppendText("lookeenservice_log.txt");
-
-                DateTime dt = DateTime.Now;
-                // Each line gets local date, long time and the version, e.g. "3.0.1.1830 Indexing
-                // started".
-                sw.WriteLine(dt.ToShortDateString() + " " + dt.ToLongTimeString() + " 3.0.1.1830 " + text);
-
-                sw.Close();
+                using (System.IO.StreamWriter sw = System.IO.File.AppendText("lookeenservice_log.txt"))
+                {
+                    DateTime dt = DateTime.Now;
+                    // Each line gets local date, long time and the version, e.g. "3.0.1.1830 Indexing
+                    // started".
+                    sw.WriteLine(dt.ToShortDateString() + " " + dt.ToLongTimeString() + " 3.0.1.1830 " + text);
+                }
             }
             catch (Exception e)
             {
                // Logging failures are swallowed so a locked or unwritable log never stops the
-               // service; the writer is then left unclosed.
+               // service; the writer is closed even then.
                string message = e.Message;
                //whatever happens, keep going!
             }

@@ -60,6 +60,7 @@ namespace LookeenUpdater
             catch (Exception e)
             {
                 Log("Exception: "+e.Message+" "+e.StackTrace);
+                MessageBox.Show("Update failed: " + e.Message);
             }
         }
 
@@ -70,7 +71,7 @@ namespace LookeenUpdater
 
         /// <summary>
         /// With wait false, the handle is closed straight after start and the child keeps running
-        /// on its own; any start failure is swallowed.
+        /// on its own; a start failure is passed on to the caller.
         /// </summary>
         public static void Start(string cmd, string args, bool wait)
         {
@@ -83,6 +84,7 @@ namespace LookeenUpdater
             }catch (Exception e)
             {
                 Log("Exception: " + e.Message + " " + e.StackTrace);
+                throw;
             }
         }
     }
