@@ -38,13 +38,13 @@ namespace LookeenIndexerService
             Console.Read();
         }
 
-        private void CheckArg(Lookeen.Arguments CommandLine, string p)
+        private void CheckArg(Lookeen.Arguments CommandLine, string name)
         {
             // A null lookup means the switch was absent; any other value, even empty, is reported.
-            if (CommandLine[p] != null)
-                Debug(p + " value: " + CommandLine[p]);
+            if (CommandLine[name] != null)
+                Debug(name + " value: " + CommandLine[name]);
             else
-                Debug(p + " not defined!");
+                Debug(name + " not defined!");
         }
 
         public void ShowJobFinishedCT(string status)
@@ -55,7 +55,7 @@ namespace LookeenIndexerService
         /// <summary>
         /// Returns a fresh empty message so callers always get a non-null object to refresh later.
         /// </summary>
-        public Lookeen.TaskMessage AddTaskMessageCT(string p, Lookeen.MessageState messageState, string progress)
+        public Lookeen.TaskMessage AddTaskMessageCT(string text, Lookeen.MessageState messageState, string progress)
         {
             return new Lookeen.TaskMessage();
         }
@@ -77,26 +77,26 @@ namespace LookeenIndexerService
 
         }
 
-        public void ShowStatusCT(string s)
+        public void ShowStatusCT(string status)
         {
-            Log(s);
+            Log(status);
         }
 
-        private void Log(string s)
+        private void Log(string text)
         {
-            Program.Log(s);
+            Program.Log(text);
         }
 
         public void ShowProgressCT(int max, int count)
         {
         }
 
-        public void ShowProgressInSystray(string p)
+        public void ShowProgressInSystray(string progress)
         {
 
         }
 
-        public void SetNotifyIconStateIndexing(bool p)
+        public void SetNotifyIconStateIndexing(bool indexing)
         {
 
         }
@@ -105,9 +105,9 @@ namespace LookeenIndexerService
         /// DoEvents pumps any pending Windows Forms messages after logging, so queued events still
         /// run between debug outputs.
         /// </summary>
-        public void Debug(string p)
+        public void Debug(string text)
         {
-            Log(p);
+            Log(text);
             System.Windows.Forms.Application.DoEvents();
         }
     }

@@ -29,10 +29,10 @@ namespace LookeenIndexerService
             Log("");
         }
 
-        public static void Log(String p)
+        public static void Log(String text)
         {
-            Console.WriteLine(p);
-            WriteLog(p);
+            Console.WriteLine(text);
+            WriteLog(text);
         }
 
         public static void WriteLog(string text)

@@ -6,12 +6,12 @@ namespace Lookeen
     [System.Reflection.Obfuscation(Exclude = true, StripAfterObfuscation = false)]
     public interface IndexViewer
     {
-        void ShowStatusCT(string s);
-        void SetNotifyIconStateIndexing(bool p);
-        TaskMessage AddTaskMessageCT(string p, MessageState messageState, string progress);
+        void ShowStatusCT(string status);
+        void SetNotifyIconStateIndexing(bool indexing);
+        TaskMessage AddTaskMessageCT(string text, MessageState messageState, string progress);
         void RefreshTaskMessageCT(TaskMessage tm);
         void ShowProgressCT(int max, int count);
         void ShowJobFinishedCT(string status);
-        void Debug(string p);
+        void Debug(string text);
     }
 }

@@ -64,7 +64,7 @@ namespace LookeenUpdater
             }
         }
 
-        private static void Log(string p)
+        private static void Log(string text)
         {
         }
 
