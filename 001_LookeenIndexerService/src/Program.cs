@@ -49,11 +49,10 @@ namespace LookeenIndexerService
                     sw.WriteLine(dt.ToShortDateString() + " " + dt.ToLongTimeString() + " 3.0.1.1830 " + text);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                // Logging failures are swallowed so a locked or unwritable log never stops the
                // service; the writer is closed even then.
-               string message = e.Message;
                //whatever happens, keep going!
             }
         }
